@@ -288,8 +288,6 @@ namespace getEvlog
             this.残業時間DataGridViewTextBoxColumn,
             this.備考DataGridViewTextBoxColumn});
             this.dataGridView1.ContextMenuStrip = this.contextMenuStrip1;
-            this.dataGridView1.DataMember = "勤務時間";
-            this.dataGridView1.DataSource = this.dataSet1;
             this.dataGridView1.Location = new System.Drawing.Point(3, 28);
             this.dataGridView1.Name = "dataGridView1";
             this.dataGridView1.RowTemplate.Height = 21;
@@ -776,6 +774,8 @@ namespace getEvlog
             this.contextMenuStrip1.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.dataSet1)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.dataTable1)).EndInit();
+            this.dataGridView1.DataMember = "勤務時間";
+            this.dataGridView1.DataSource = this.dataSet1;
             this.toolStrip1.ResumeLayout(false);
             this.toolStrip1.PerformLayout();
             this.ResumeLayout(false);

@@ -2441,7 +2441,7 @@ namespace getEvlog
                 EventRecord record = obj.ReadEvent();
                 if (record != null)
                 {
-                    while ((record = obj.ReadEvent()) != null)
+                    for (; record != null; record = obj.ReadEvent())
                     {
                         evRead[num].dt = record.TimeCreated.Value;
                         evRead[num].id = record.Id;
@@ -2974,7 +2974,7 @@ namespace getEvlog
             {
                 tmpW += dataGridView1.Columns[i].Width;
             }
-            dataGridView1.Columns[7].Width = dataGridView1.Width - tmpW;
+            dataGridView1.Columns[7].Width = Math.Max(dataGridView1.Columns[7].MinimumWidth, dataGridView1.Width - tmpW);
         }
 
         // 画面サイズ変更
