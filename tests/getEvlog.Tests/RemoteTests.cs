@@ -1,0 +1,95 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using Xunit;
+
+namespace getEvlog.Tests
+{
+    public class RemoteTests
+    {
+        private static XElement Data(string computer) =>
+            XDocument.Load(Harness.SettingFile).Descendants("Data").Single(x => (string)x.Attribute("computer") == computer);
+
+        [Fact]
+        public void LoginLoadsThatComputerSavesTheLoginAndTheComboLoadsItAgainAfterARestart()
+        {
+            DateTime month = Harness.ThisMonth;
+            int[] d = Harness.Weekdays(month);
+            Harness.Settings();
+            Harness.Log("localhost", month, (d[0], "08:00:00"), (d[0], "17:00:00"));
+            Harness.Log("PC01", month, (d[0], "07:30:00"), (d[0], "20:15:00"));
+            string[] pc01 = { "7:30", "20:15", "12:45", "4:45" };
+
+            Harness.Ui(() =>
+            {
+                MainForm form = Harness.Open();
+                Harness.OnDialog<loginForm>(login =>
+                {
+                    login.comboBoxComputer.Text = "pc01";
+                    login.textBoxUsername.Text = @"DOM\taro";
+                    login.textBoxPassword.Text = "secret";
+                    login.checkBoxSave.Checked = true;
+                    Harness.Get<Button>(login, "buttonOK").PerformClick();
+                });
+                Harness.Click(form, "toolStripButtonComputer");
+                Harness.WaitLoaded(form);
+
+                Assert.Equal(pc01, Harness.Row(form, d[0]));
+                Assert.Equal(@"DOM\taro", (string)Data("PC01").Attribute("id"));
+                Assert.Equal("secret", ClassEncrypt.DecryptString((string)Data("PC01").Attribute("pw"), "ge"));
+                Harness.Close(form);
+
+                form = Harness.Open();
+                try
+                {
+                    Assert.Equal(new[] { "8:00", "17:00", "9:00", "1:00" }, Harness.Row(form, d[0]));
+                    Harness.Get<ToolStripComboBox>(form, "toolStripComboBoxComputer").SelectedItem = "PC01";
+                    Harness.WaitLoaded(form);
+
+                    Assert.Equal(pc01, Harness.Row(form, d[0]));
+                    MainForm.remoteComputer rmt = Harness.Get<MainForm.remoteComputer>(form, "rmt");
+                    Assert.Equal(new[] { "DOM", "taro", "secret" }, new[] { rmt.domain, rmt.user, rmt.password });
+                }
+                finally
+                {
+                    Harness.Close(form);
+                }
+            });
+        }
+
+        [Fact]
+        public void AComputerWithNoLogFailsWithTheProgramsMessageAndItsSavedLoginIsCleared()
+        {
+            DateTime month = Harness.ThisMonth;
+            int[] d = Harness.Weekdays(month);
+            Harness.Settings(data: "<Data computer=\"GONE\" id=\"taro\" pw=\"" + ClassEncrypt.EncryptString("pw", "ge") + "\" />");
+            Harness.Log("localhost", month, (d[0], "08:00:00"), (d[0], "17:00:00"));
+
+            Harness.Ui(() =>
+            {
+                MainForm form = Harness.Open();
+                var messages = new List<string>();
+                try
+                {
+                    using (Harness.WatchMessages(messages))
+                    {
+                        Harness.Get<ToolStripComboBox>(form, "toolStripComboBoxComputer").SelectedItem = "GONE";
+                        Harness.WaitLoaded(form);
+                        Harness.Until(() => messages.Count > 0);
+                    }
+
+                    Assert.Contains("「GONE」のログイン情報に誤りがある可能性があります。", Assert.Single(messages));
+                    Assert.Equal("", (string)Data("GONE").Attribute("id") ?? "");
+                    Assert.Equal("", (string)Data("GONE").Attribute("pw") ?? "");
+                    Assert.Equal(new[] { "", "", "", "" }, Harness.Row(form, d[0]));
+                }
+                finally
+                {
+                    Harness.Close(form);
+                }
+            });
+        }
+    }
+}
