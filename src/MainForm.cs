@@ -122,6 +122,8 @@ namespace getEvlog
         public MainForm()
         {
             InitializeComponent();
+            // Mono runs finalizers at Environment.Exit, and the combo's host then disposes the combo and throws.
+            GC.SuppressFinalize(toolStripComboBoxComputer);
 
             dataGridView1.MouseWheel += new MouseEventHandler(dataGridView1_MouseWheel);
 

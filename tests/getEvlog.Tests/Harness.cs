@@ -20,7 +20,7 @@ namespace getEvlog.Tests
     // file in a temp folder, and the process's command line made the program's own.
     static class Harness
     {
-        public static readonly string ExePath = typeof(MainForm).Assembly.Location;
+        public static readonly string ExePath = new Uri(typeof(MainForm).Assembly.CodeBase).LocalPath;
         public static readonly string Temp = Path.Combine(Path.GetTempPath(), "getEvlog-tests-" + Process.GetCurrentProcess().Id);
         public static readonly string EventLogDir = Path.Combine(Temp, "eventlog");
 
