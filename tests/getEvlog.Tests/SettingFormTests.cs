@@ -1,4 +1,6 @@
 using System;
+using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -44,6 +46,31 @@ namespace getEvlog.Tests
                 {
                     Harness.Close(form);
                 }
+            });
+        }
+
+        [Fact]
+        public void WithNoSettingsFileTheDialogOpensAfterTheLoad()
+        {
+            DateTime month = Harness.ThisMonth;
+            int[] d = Harness.Weekdays(month);
+            File.Delete(Harness.SettingFile);
+            MainForm.numOfKyukei = 0;   // as in a new process
+            Harness.Log("localhost", month, (d[0], "08:47:12"), (d[0], "18:31:40"));
+
+            Harness.Ui(() =>
+            {
+                string[] shown = null;
+                Harness.OnDialog<SettingForm>(dialog =>
+                {
+                    shown = Harness.Row(Application.OpenForms.OfType<MainForm>().Single(), d[0]);
+                    Harness.Get<Button>(dialog, "buttonOK").PerformClick();
+                });
+                MainForm form = Harness.Open();
+                Harness.Close(form);
+
+                Assert.Equal(new[] { "8:47", "18:31", "9:44", "1:44" }, shown);
+                Assert.True(File.Exists(Harness.SettingFile));
             });
         }
 
