@@ -21,8 +21,9 @@ namespace getEvlog.Tests
     static class Harness
     {
         public static readonly string ExePath = new Uri(typeof(MainForm).Assembly.CodeBase).LocalPath;
-        public static readonly string Temp = Path.Combine(Path.GetTempPath(), "getEvlog-tests-" + Process.GetCurrentProcess().Id);
-        public static readonly string EventLogDir = Path.Combine(Temp, "eventlog");
+        public static readonly string EventLogDir = Environment.GetEnvironmentVariable("EVENTLOG_DIR")
+            ?? Path.Combine(Path.GetTempPath(), "getEvlog-tests-" + Process.GetCurrentProcess().Id, "eventlog");
+        public static readonly string Temp = Path.GetDirectoryName(EventLogDir);
 
         private static readonly BlockingCollection<Action> queue = new BlockingCollection<Action>();
 
@@ -33,8 +34,13 @@ namespace getEvlog.Tests
         {
             // MainForm reads Environment.GetCommandLineArgs(): make it "getEvlog.exe" alone, as a user starts it.
             mono_runtime_set_main_args(1, new[] { ExePath });
-            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Temp, "data"));
-            Environment.SetEnvironmentVariable("EVENTLOG_DIR", EventLogDir);
+            // The test command points XDG_DATA_HOME (the settings file) and EVENTLOG_DIR at a temp folder;
+            // setting them here, with the runner's threads about, is only the fallback.
+            if (Environment.GetEnvironmentVariable("EVENTLOG_DIR") == null)
+            {
+                Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Temp, "data"));
+                Environment.SetEnvironmentVariable("EVENTLOG_DIR", EventLogDir);
+            }
 
             Thread ui = new Thread(() =>
             {
