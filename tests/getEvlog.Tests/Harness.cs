@@ -85,12 +85,6 @@ namespace getEvlog.Tests
             }
         }
 
-        public static void Pump(int ms)
-        {
-            Stopwatch sw = Stopwatch.StartNew();
-            Until(() => sw.ElapsedMilliseconds > ms);
-        }
-
         // One event a line for a day of this month: (day, "HH:mm:ss"), plus a day before and after
         // so that the days under test are neither the log's first nor its last.
         public static void Log(string computer, DateTime month, params (int day, string time)[] events)
@@ -148,24 +142,10 @@ namespace getEvlog.Tests
 
         public static string Text(MainForm form, string label) => Get<ToolStripItem>(form, label).Text;
 
+        // A field of a form, private ones included.
         public static T Get<T>(object target, string name)
         {
-            const BindingFlags all = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
-            Type type = target as Type ?? target.GetType();
-            FieldInfo field = type.GetField(name, all);
-            return (T)(field != null ? field.GetValue(target) : type.GetProperty(name, all).GetValue(target));
-        }
-
-        public static void Set(object target, string name, object value)
-        {
-            const BindingFlags all = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
-            (target as Type ?? target.GetType()).GetField(name, all).SetValue(target is Type ? null : target, value);
-        }
-
-        public static object Call(object target, string name, params object[] args)
-        {
-            return target.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance)
-                .Invoke(target, args);
+            return (T)target.GetType().GetField(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
         }
 
         public static void Click(object target, string item) => Get<ToolStripItem>(target, item).PerformClick();
