@@ -126,6 +126,14 @@ namespace getEvlog
             GC.SuppressFinalize(toolStripComboBoxComputer);
 
             dataGridView1.MouseWheel += new MouseEventHandler(dataGridView1_MouseWheel);
+            // Mono: CellValueChanged comes at each EndEdit, also with nothing changed; a right click starts editing
+            // the current cell (its old text would come back over a paste, and a reload hangs); CellContextMenuStripNeeded never comes.
+            dataGridView1.CellBeginEdit += (s, e) => beginEditValue = dataGridView1[e.ColumnIndex, e.RowIndex].Value;
+            contextMenuStrip1.Opening += (s, e) =>
+            {
+                dataGridView1.EndEdit();
+                dataGridView1_CellContextMenuStripNeeded(dataGridView1, null);
+            };
 
             // 設定保存先フォルダが無ければ作成
             if (File.Exists(localAppFolder) == false)
@@ -174,6 +182,13 @@ namespace getEvlog
             {
                 dataGridView1.Columns[i].DefaultCellStyle.Font = font_size;
                 dataGridView1.ColumnHeadersDefaultCellStyle.Font = font_size;
+            }
+
+            // Mono neither fits the rows to the font nor draws text in a row too low for it.
+            dataGridView1.RowTemplate.Height = Math.Max(21, font_size.Height + 5);
+            foreach (DataGridViewRow row in dataGridView1.Rows)
+            {
+                row.Height = dataGridView1.RowTemplate.Height;
             }
         }
 
@@ -528,8 +543,14 @@ namespace getEvlog
         }
 
         // DataGridView セルデータ編集
+        private object beginEditValue;
         private void dataGridView1_CellValueChanged(object sender, System.Windows.Forms.DataGridViewCellEventArgs e)
         {
+            if (e.ColumnIndex > 0 && dataGridView1.IsCurrentCellInEditMode && dataGridView1.CurrentCellAddress == new Point(e.ColumnIndex, e.RowIndex)
+                    && Equals(dataGridView1[e.ColumnIndex, e.RowIndex].Value, beginEditValue))
+            {
+                return;
+            }
             if (loadFlg == false)
             {
                 // 時刻編集は3～6列目
@@ -668,8 +689,8 @@ namespace getEvlog
 
             xmldoc.Save(settingFile);
 
-            getEventLog();
             dataChangeFlg = true;
+            getEventLog();
             for (int i = 0; i < dataGridView1.RowCount; i++)
             {
                 changeTimeInterva(3, i);
@@ -859,6 +880,11 @@ namespace getEvlog
 
                 if (operationEnabled == false)
                 {
+                    // Mono's up-down buttons repeat until their MouseUp, which the message box would take.
+                    while (Control.MouseButtons != MouseButtons.None)
+                    {
+                        Application.DoEvents();
+                    }
                     MessageBox.Show("ライセンス未登録のため、機能制限中です。\n\n機能制限解除するためには、ライセンス登録を行ってください。",
                             Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 
@@ -4265,8 +4291,10 @@ namespace getEvlog
             {
                 deleteSyuttaikin();
 
+                dataChangeFlg = true;
                 getEventLog();
                 getWorkingTime();
+                dataChangeFlg = false;
             }
         }
 
