@@ -108,16 +108,17 @@ namespace getEvlog.Tests
         public static string SettingFile => MainForm.settingFile;
 
         // A settings file as MainForm.SaveSettings writes it, so that the first-run dialog stays shut.
-        public static void Settings(string breaks = "", int interval = 1, int border = 5, string csv = "日付,出勤時間,退勤時間", string data = "")
+        public static void Settings(string breaks = "", int interval = 1, int border = 5, string csv = "日付,出勤時間,退勤時間", string data = "",
+            int start = 1, bool saveOld = false)
         {
             string times = string.Concat(breaks.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)
                 .Select(b => string.Format("<Time start=\"{0}\" end=\"{1}\" />", b.Split('-')[0], b.Split('-')[1])));
             Directory.CreateDirectory(Path.GetDirectoryName(SettingFile));
             File.WriteAllText(SettingFile, "<?xml version=\"1.0\" encoding=\"UTF-8\"?><SaveData><Setting>" +
                 "<BreakTime>" + times + "</BreakTime><WorkingTime value=\"8:00\" /><FilterIndex value=\"1\" />" +
-                "<IntervalTime value=\"" + interval + "\" /><BorderTime hour=\"" + border + "\" /><StartDate value=\"1\" />" +
+                "<IntervalTime value=\"" + interval + "\" /><BorderTime hour=\"" + border + "\" /><StartDate value=\"" + start + "\" />" +
                 "<Excel /><Csv column=\"" + csv + "\" /><DutyRoster backColor=\"True\" />" +
-                "<Filter enabled=\"True\" ids=\"6005,6006\" /><SaveOldEvent enabled=\"False\" /></Setting>" + data + "</SaveData>");
+                "<Filter enabled=\"True\" ids=\"6005,6006\" /><SaveOldEvent enabled=\"" + saveOld + "\" /></Setting>" + data + "</SaveData>");
         }
 
         // Creates and shows the main window as Program does, and waits for the load to finish.
@@ -150,6 +151,10 @@ namespace getEvlog.Tests
 
         public static void Click(object target, string item) => Get<ToolStripItem>(target, item).PerformClick();
 
+        // A key released on a control, as the grid's KeyUp handler gets it.
+        public static void Key(Control control, Keys key) =>
+            typeof(Control).GetMethod("OnKeyUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { new KeyEventArgs(key) });
+
         // Acts on the next dialog of type T when it shows; closes the unlicensed copy's LicenseForm on the way.
         public static void OnDialog<T>(Action<T> act) where T : Form
         {
@@ -173,19 +178,21 @@ namespace getEvlog.Tests
             timer.Start();
         }
 
-        // Records and closes each message box the program shows (from any thread) until disposed.
-        public static IDisposable WatchMessages(List<string> messages)
+        // Records and closes each message box the program shows (from any thread) until disposed; with press,
+        // answers it with that button ("Yes", "No").
+        public static IDisposable WatchMessages(List<string> messages, string press = null)
         {
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+            HashSet<Form> seen = new HashSet<Form>();
             timer.Tick += (s, e) =>
             {
                 foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && f.Visible).ToList())
                 {
-                    string text = Get<string>(box, "msgbox_text");
-                    if (!messages.Contains(text))
+                    if (seen.Add(box))
                     {
-                        messages.Add(text);
-                        box.BeginInvoke(new Action(box.Close));
+                        messages.Add(Get<string>(box, "msgbox_text"));
+                        Button button = box.Controls.OfType<Button>().FirstOrDefault(c => c.Text == press);
+                        box.BeginInvoke(new Action(button == null ? (Action)box.Close : button.PerformClick));
                     }
                 }
             };
