@@ -10,16 +10,6 @@ namespace getEvlog.Tests
     // Runs getEvlog.exe as a user does from a shell; the harness's settings file and event log are inherited.
     public class CommandLineTests
     {
-        private static string[] Xdotool(string args)
-        {
-            using (Process p = Process.Start(new ProcessStartInfo("xdotool", args) { UseShellExecute = false, RedirectStandardOutput = true }))
-            {
-                string output = p.StandardOutput.ReadToEnd();
-                p.WaitForExit();
-                return output.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
-            }
-        }
-
         // Presses OK on each dialog the exe shows (the unlicensed copy's LicenseForm, the program's messages);
         // returns the exit code and whether a message titled with the product name was seen.
         private static (int exitCode, bool message) Run(params object[] args)
@@ -31,10 +21,10 @@ namespace getEvlog.Tests
                 Stopwatch sw = Stopwatch.StartNew();
                 while (!p.WaitForExit(200))
                 {
-                    foreach (string ok in Xdotool("search --onlyvisible --name ^OK$"))
+                    foreach (string ok in Harness.Xdotool("search --onlyvisible --name ^OK$"))
                     {
-                        message |= Xdotool("search --onlyvisible --name .").Any(w => Xdotool("getwindowname " + w).FirstOrDefault() == "勤務時間取得ツール");
-                        Xdotool("mousemove --window " + ok + " 5 5 click 1");
+                        message |= Harness.Xdotool("search --onlyvisible --name .").Any(w => Harness.Xdotool("getwindowname " + w).FirstOrDefault() == "勤務時間取得ツール");
+                        Harness.Xdotool("mousemove --window " + ok + " 5 5 click 1");
                     }
                     if (sw.ElapsedMilliseconds > 60000)
                     {

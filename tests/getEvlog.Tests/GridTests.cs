@@ -17,8 +17,6 @@ namespace getEvlog.Tests
         private static XElement Day(int day) =>
             XDocument.Load(Harness.SettingFile).Descendants("Day").SingleOrDefault(x => (int)x.Attribute("value") == day);
 
-        private static void Xdotool(string args) => Process.Start(new ProcessStartInfo("xdotool", args) { UseShellExecute = false }).WaitForExit();
-
         [Fact]
         public void PickersReloadTheStartDaySpansTwoMonthsAndOlderMonthsAreLocked()
         {
@@ -51,7 +49,7 @@ namespace getEvlog.Tests
                     using (Harness.WatchMessages(messages))
                     {
                         Point p = months.PointToScreen(Point.Empty);
-                        Xdotool("mousemove " + (p.X + 8) + " " + (p.Y + months.Height / 2) + " click 1 sleep 0.3 mousemove " +
+                        Harness.Xdotool("mousemove " + (p.X + 8) + " " + (p.Y + months.Height / 2) + " click 1 sleep 0.3 mousemove " +
                             (p.X + months.Width - 6) + " " + (p.Y + months.Height - 4) + " click 1");
                         Stopwatch wait = Stopwatch.StartNew();
                         Harness.Until(() => wait.ElapsedMilliseconds > 2000);
@@ -226,26 +224,26 @@ namespace getEvlog.Tests
                 try
                 {
                     // Mono's grid tells of a selection made by the mouse only; each step waits for the program to take it.
-                    Xdotool(cell(5, d[0]) + " click 1");
+                    Harness.Xdotool(cell(5, d[0]) + " click 1");
                     Harness.Until(() => grid.CurrentCellAddress.Y == d[0] - 1);
-                    Xdotool("keydown shift");
+                    Harness.Xdotool("keydown shift");
                     Harness.Until(() => Control.ModifierKeys == Keys.Shift);
-                    Xdotool(cell(5, d[1]) + " click 1");
+                    Harness.Xdotool(cell(5, d[1]) + " click 1");
                     Harness.Until(() => Harness.Text(form, "toolStripStatusLabelSelectTime") == "18:10");
-                    Xdotool("keyup shift keydown ctrl");
+                    Harness.Xdotool("keyup shift keydown ctrl");
                     Harness.Until(() => Control.ModifierKeys == Keys.Control);
-                    Xdotool(cell(4, d[1]) + " click 1");
+                    Harness.Xdotool(cell(4, d[1]) + " click 1");
                     Harness.Until(() => grid.SelectedCells.Count == 3);
                     Assert.Equal("", Harness.Text(form, "toolStripStatusLabelSelectTime"));
 
-                    Xdotool(cell(7, 10) + " click 4");
+                    Harness.Xdotool(cell(7, 10) + " click 4");
                     Harness.Until(() => MainForm.dgvFontSize == 11);
-                    Xdotool("click 4");
+                    Harness.Xdotool("click 4");
                     Harness.Until(() => MainForm.dgvFontSize == 13);
                 }
                 finally
                 {
-                    Xdotool("keyup shift keyup ctrl");
+                    Harness.Xdotool("keyup shift keyup ctrl");
                 }
                 Assert.InRange(grid.Rows[0].Height, grid.Columns[3].DefaultCellStyle.Font.Height + 5, 99);
 

@@ -151,6 +151,17 @@ namespace getEvlog.Tests
 
         public static void Click(object target, string item) => Get<ToolStripItem>(target, item).PerformClick();
 
+        // Runs xdotool (the user's mouse and keyboard on the X display) and returns its output lines.
+        public static string[] Xdotool(string args)
+        {
+            using (Process p = Process.Start(new ProcessStartInfo("xdotool", args) { UseShellExecute = false, RedirectStandardOutput = true }))
+            {
+                string output = p.StandardOutput.ReadToEnd();
+                p.WaitForExit();
+                return output.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
+            }
+        }
+
         // A key released on a control, as the grid's KeyUp handler gets it.
         public static void Key(Control control, Keys key) =>
             typeof(Control).GetMethod("OnKeyUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { new KeyEventArgs(key) });
