@@ -2747,6 +2747,7 @@ namespace getEvlog
 
             if (firstExec)
             {
+                firstExec = false;
                 設定SToolStripMenuItem_Click(null, null);
             }
 
@@ -4375,6 +4376,11 @@ namespace getEvlog
         // コンピュータコンボ選択変更
         private void toolStripComboBoxComputer_SelectedIndexChanged(object sender, EventArgs e)
         {
+            // Mono keeps SelectedIndex when Text is set to a name not in the list, and raises this with that old Text.
+            if (toolStripComboBoxComputer.SelectedItem != null)
+            {
+                toolStripComboBoxComputer.Text = toolStripComboBoxComputer.SelectedItem.ToString();
+            }
             changeEventLog(toolStripComboBoxComputer.Text);
         }
 
@@ -4387,9 +4393,6 @@ namespace getEvlog
             {
                 return;
             }
-
-            // 対象データを時系列で取得
-            kinmu = new kinmuStruct[maxArr];
 
             // プログレスバー等表示設定
             toolStripStatusLabelMessage.Text = "イベントログ読み込み中...";
