@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Linq;
@@ -20,31 +21,48 @@ namespace getEvlog.Tests
             Harness.Settings();
             Harness.Log("localhost", month, (d[0], "08:00:00"), (d[0], "17:00:00"));
             Harness.Log("PC01", month, (d[0], "07:30:00"), (d[0], "20:15:00"));
-            string[] pc01 = { "7:30", "20:15", "12:45", "4:45" };
+            string[] pc01 = { "7:30", "20:15", "12:45", "4:45" }, local = { "8:00", "17:00", "9:00", "1:00" };
 
             Harness.Ui(() =>
             {
                 MainForm form = Harness.Open();
-                Harness.OnDialog<loginForm>(login =>
+                try
                 {
-                    login.comboBoxComputer.Text = "pc01";
-                    login.textBoxUsername.Text = @"DOM\taro";
-                    login.textBoxPassword.Text = "secret";
-                    login.checkBoxSave.Checked = true;
-                    Harness.Get<Button>(login, "buttonOK").PerformClick();
-                });
-                Harness.Click(form, "toolStripButtonComputer");
-                Harness.WaitLoaded(form);
+                    Harness.OnDialog<loginForm>(login =>
+                    {
+                        login.comboBoxComputer.Text = "pc01";
+                        login.textBoxUsername.Text = @"DOM\taro";
+                        login.textBoxPassword.Text = "secret";
+                        login.checkBoxSave.Checked = true;
+                        Harness.Get<Button>(login, "buttonOK").PerformClick();
+                    });
+                    Harness.Click(form, "toolStripButtonComputer");
+                    Harness.WaitLoaded(form);
 
-                Assert.Equal(pc01, Harness.Row(form, d[0]));
-                Assert.Equal(@"DOM\taro", (string)Data("PC01").Attribute("id"));
-                Assert.Equal("secret", ClassEncrypt.DecryptString((string)Data("PC01").Attribute("pw"), "ge"));
-                Harness.Close(form);
+                    Assert.Equal(pc01, Harness.Row(form, d[0]));
+                    Assert.Equal(@"DOM\taro", (string)Data("PC01").Attribute("id"));
+                    Assert.Equal("secret", ClassEncrypt.DecryptString((string)Data("PC01").Attribute("pw"), "ge"));
+
+                    // As a user: open the combo's list and click ローカル コンピュータ (SelectedItem set in code takes another path under Mono).
+                    ComboBox combo = Harness.Get<ToolStripComboBox>(form, "toolStripComboBoxComputer").ComboBox;
+                    Point p = combo.PointToScreen(Point.Empty);
+                    Harness.Xdotool("mousemove " + (p.X + combo.Width - 6) + " " + (p.Y + combo.Height / 2) + " click 1");
+                    Harness.Until(() => combo.DroppedDown);
+                    Harness.Xdotool("mousemove " + (p.X + 20) + " " + (p.Y + combo.Height + combo.ItemHeight / 2 + 2) + " click 1");
+                    Harness.Until(() => !combo.DroppedDown);
+                    Harness.WaitLoaded(form);
+                    Assert.Equal("ローカル コンピュータ", combo.Text);
+                    Assert.Equal(local, Harness.Row(form, d[0]));
+                }
+                finally
+                {
+                    Harness.Close(form);
+                }
 
                 form = Harness.Open();
                 try
                 {
-                    Assert.Equal(new[] { "8:00", "17:00", "9:00", "1:00" }, Harness.Row(form, d[0]));
+                    Assert.Equal(local, Harness.Row(form, d[0]));
                     Harness.Get<ToolStripComboBox>(form, "toolStripComboBoxComputer").SelectedItem = "PC01";
                     Harness.WaitLoaded(form);
 

@@ -67,10 +67,24 @@ namespace getEvlog.Tests
                     Harness.Get<Button>(dialog, "buttonOK").PerformClick();
                 });
                 MainForm form = Harness.Open();
+
+                // 再表示 reads the log again, and the first run's dialog stays shut.
+                Harness.Log("localhost", month, (d[0], "08:00:00"), (d[0], "17:00:00"));
+                bool again = false;
+                using (Timer timer = new Timer { Interval = 50 })
+                {
+                    timer.Tick += (s, e) => Application.OpenForms.OfType<SettingForm>().ToList().ForEach(f => { again = true; f.Close(); });
+                    timer.Start();
+                    Harness.Click(form, "再表示ToolStripMenuItem");
+                    Harness.WaitLoaded(form);
+                }
+                string[] reread = Harness.Row(form, d[0]);
                 Harness.Close(form);
 
                 Assert.Equal(new[] { "8:47", "18:31", "9:44", "1:44" }, shown);
                 Assert.True(File.Exists(Harness.SettingFile));
+                Assert.False(again);
+                Assert.Equal(new[] { "8:00", "17:00", "9:00", "1:00" }, reread);
             });
         }
 
