@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Xml;
 using System.Security;
+using System.Security.Cryptography;
 using System.Threading;
 using System.Reflection;
 using System.Text;
@@ -1053,7 +1054,8 @@ namespace getEvlog
         private void changeTimeInterva(int x, int y)
         {
             // 休憩時間が0:00またぎの場合考慮
-            kyukeiStruct[] tmpKyukeiTime = kyukeiTime;
+            kyukeiStruct[] tmpKyukeiTime = new kyukeiStruct[maxKyukeiTime * 2];
+            Array.Copy(kyukeiTime, tmpKyukeiTime, numOfKyukei);
             int cnt = 0;
             for (int i = 0; i < numOfKyukei; i++)
             {
@@ -1088,7 +1090,7 @@ namespace getEvlog
                     {
                         case 3:
                             jikan = en;
-                            if (tmpKyukeiTime[i].startMinute % intervalTime > 0)
+                            if (tmpKyukeiTime[i].endMinute % intervalTime > 0)
                             {
                                 jikan += intervalTime;
                             }
@@ -1758,6 +1760,7 @@ namespace getEvlog
                     else
                     {
                         xmlnode = xmldoc.CreateElement("Setting");
+                        xmlelem.AppendChild(xmlnode);
                     }
                 }
                 else
@@ -3247,7 +3250,16 @@ namespace getEvlog
                                 xat = xnode.Attributes["pw"];
                                 if (xat.Value != null)
                                 {
-                                    string Pw = ClassEncrypt.DecryptString(xat.Value, "ge");
+                                    string Pw;
+                                    try
+                                    {
+                                        Pw = Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(xat.Value), null, DataProtectionScope.CurrentUser));
+                                    }
+                                    catch (CryptographicException)
+                                    {
+                                        // 利用者ごとの鍵で保存する前の形式
+                                        Pw = ClassEncrypt.DecryptString(xat.Value, "ge");
+                                    }
                                     rmt.password = Pw;
                                 }
                             }
@@ -3351,7 +3363,8 @@ namespace getEvlog
             string encPw = password;
             if (password != null)
             {
-                encPw = ClassEncrypt.EncryptString(password, "ge");
+                // 利用者ごとの鍵（DPAPI）で暗号化する
+                encPw = Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(password), null, DataProtectionScope.CurrentUser));
             }
             if (domain != null)
             {
@@ -3557,7 +3570,7 @@ namespace getEvlog
                 }
 
                 jikan = tmpjikan;
-                string ff = (jikan / 60).ToString("0") + ":" + (Math.Abs(jikan) % 60).ToString("00");
+                string ff = (jikan < 0 ? "-" : "") + (Math.Abs(jikan) / 60).ToString("0") + ":" + (Math.Abs(jikan) % 60).ToString("00");
                 toolStripStatusLabelSelectTime.Text = ff;
             }
             else

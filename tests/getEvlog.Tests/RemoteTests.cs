@@ -18,9 +18,11 @@ namespace getEvlog.Tests
         {
             DateTime month = Harness.ThisMonth;
             int[] d = Harness.Weekdays(month);
-            Harness.Settings();
+            // PC02 was saved with the program's former fixed key.
+            Harness.Settings(data: "<Data computer=\"PC02\" id=\"jiro\" pw=\"" + ClassEncrypt.EncryptString("old", "ge") + "\" />");
             Harness.Log("localhost", month, (d[0], "08:00:00"), (d[0], "17:00:00"));
             Harness.Log("PC01", month, (d[0], "07:30:00"), (d[0], "20:15:00"));
+            Harness.Log("PC02", month, (d[0], "09:00:00"), (d[0], "18:00:00"));
             string[] pc01 = { "7:30", "20:15", "12:45", "4:45" }, local = { "8:00", "17:00", "9:00", "1:00" };
 
             Harness.Ui(() =>
@@ -41,7 +43,9 @@ namespace getEvlog.Tests
 
                     Assert.Equal(pc01, Harness.Row(form, d[0]));
                     Assert.Equal(@"DOM\taro", (string)Data("PC01").Attribute("id"));
-                    Assert.Equal("secret", ClassEncrypt.DecryptString((string)Data("PC01").Attribute("pw"), "ge"));
+                    string pw = (string)Data("PC01").Attribute("pw");
+                    Assert.DoesNotContain("secret", pw);
+                    Assert.ThrowsAny<Exception>(() => ClassEncrypt.DecryptString(pw, "ge"));
 
                     // As a user: open the combo's list and click ローカル コンピュータ (SelectedItem set in code takes another path under Mono).
                     ComboBox combo = Harness.Get<ToolStripComboBox>(form, "toolStripComboBoxComputer").ComboBox;
@@ -69,6 +73,11 @@ namespace getEvlog.Tests
                     Assert.Equal(pc01, Harness.Row(form, d[0]));
                     MainForm.remoteComputer rmt = Harness.Get<MainForm.remoteComputer>(form, "rmt");
                     Assert.Equal(new[] { "DOM", "taro", "secret" }, new[] { rmt.domain, rmt.user, rmt.password });
+
+                    Harness.Get<ToolStripComboBox>(form, "toolStripComboBoxComputer").SelectedItem = "PC02";
+                    Harness.WaitLoaded(form);
+                    rmt = Harness.Get<MainForm.remoteComputer>(form, "rmt");
+                    Assert.Equal(new[] { "jiro", "old" }, new[] { rmt.user, rmt.password });
                 }
                 finally
                 {
