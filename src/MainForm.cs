@@ -2527,12 +2527,12 @@ namespace getEvlog
                             wday = line;
                         }
 
-                        if (wday.Substring(0, maxKyukeiTime) != line.Substring(0, maxKyukeiTime))
+                        if (wday.Substring(0, 10) != line.Substring(0, 10))
                         {
                             kinmu[kinmuCount].taikin = wday.Substring(11, wday.Length - (11 + 3));
                             if (kinmuCount == 0)
                             {
-                                kinmu[kinmuCount].date = wday.Substring(0, maxKyukeiTime);
+                                kinmu[kinmuCount].date = wday.Substring(0, 10);
                             }
                             kinmuCount++;
 
@@ -2544,7 +2544,7 @@ namespace getEvlog
                                 break;
                             }
 
-                            kinmu[kinmuCount].date = line.Substring(0, maxKyukeiTime);
+                            kinmu[kinmuCount].date = line.Substring(0, 10);
                             kinmu[kinmuCount].syukkin = line.Substring(11, line.Length - (11 + 3));
                         }
                         wday = line;
