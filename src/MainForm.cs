@@ -694,8 +694,8 @@ namespace getEvlog
             getEventLog();
             for (int i = 0; i < dataGridView1.RowCount; i++)
             {
-                changeTimeInterva(3, i);
-                changeTimeInterva(4, i);
+                changeTimeInterval(3, i);
+                changeTimeInterval(4, i);
             }
             getWorkingTime();
             dataChangeFlg = false;
@@ -973,8 +973,8 @@ namespace getEvlog
             modifyLoad();
             for (int i = 0; i < dataGridView1.RowCount; i++)
             {
-                changeTimeInterva(3, i);
-                changeTimeInterva(4, i);
+                changeTimeInterval(3, i);
+                changeTimeInterval(4, i);
             }
         }
         private void getEventLogSub(int year, int month, int startDay, int endDay)
@@ -1051,7 +1051,7 @@ namespace getEvlog
         }
         
         // 休憩時間含む時刻を丸め込み処理
-        private void changeTimeInterva(int x, int y)
+        private void changeTimeInterval(int x, int y)
         {
             // 休憩時間が0:00またぎの場合考慮
             kyukeiStruct[] tmpKyukeiTime = new kyukeiStruct[maxKyukeiTime * 2];
@@ -1605,37 +1605,37 @@ namespace getEvlog
 
             for (int i = 0; i < numOfKyukei; i++)
             {
-                int kyekeiStartTime = kyukeiTime[i].startHour * 60 + kyukeiTime[i].startMinute;
-                int kyekeiEndTime = kyukeiTime[i].endHour * 60 + kyukeiTime[i].endMinute;
+                int kyukeiStartTime = kyukeiTime[i].startHour * 60 + kyukeiTime[i].startMinute;
+                int kyukeiEndTime = kyukeiTime[i].endHour * 60 + kyukeiTime[i].endMinute;
 
-                if (kyekeiStartTime < kyokaiTime)
+                if (kyukeiStartTime < kyokaiTime)
                 {
-                    kyekeiStartTime += 1440;
+                    kyukeiStartTime += 1440;
                 }
 
-                if (kyekeiEndTime < kyokaiTime)
+                if (kyukeiEndTime < kyokaiTime)
                 {
-                    kyekeiEndTime += 1440;
+                    kyukeiEndTime += 1440;
                 }
 
-                if (startTimeHH < kyekeiEndTime && endTimeHH > kyekeiStartTime)
+                if (startTimeHH < kyukeiEndTime && endTimeHH > kyukeiStartTime)
                 {
-                    if (kyekeiStartTime >= startTimeHH)
+                    if (kyukeiStartTime >= startTimeHH)
                     {
-                        if (kyekeiEndTime <= endTimeHH)
+                        if (kyukeiEndTime <= endTimeHH)
                         {
-                            ret -= (kyekeiEndTime - kyekeiStartTime);
+                            ret -= (kyukeiEndTime - kyukeiStartTime);
                         }
                         else
                         {
-                            ret -= (endTimeHH - kyekeiStartTime);
+                            ret -= (endTimeHH - kyukeiStartTime);
                         }
                     }
                     else
                     {
-                        if (kyekeiEndTime <= endTimeHH)
+                        if (kyukeiEndTime <= endTimeHH)
                         {
-                            ret -= (kyekeiEndTime - startTimeHH);
+                            ret -= (kyukeiEndTime - startTimeHH);
                         }
                         else
                         {
@@ -1786,7 +1786,7 @@ namespace getEvlog
                 }
 
                 // 休憩時間
-                XmlElement kyuke = xmldoc.CreateElement("BreakTime");
+                XmlElement kyukei = xmldoc.CreateElement("BreakTime");
                 for (int i = 0; i < numOfKyukei; i++)
                 {
                     XmlNode kyukeiParameter = xmldoc.CreateElement("Time");
@@ -1796,7 +1796,7 @@ namespace getEvlog
                     va1.Value = kyukeiTime[i].endHour.ToString() + ":" + kyukeiTime[i].endMinute.ToString("00");
                     kyukeiParameter.Attributes.Append(va0);
                     kyukeiParameter.Attributes.Append(va1);
-                    kyuke.AppendChild(kyukeiParameter);
+                    kyukei.AppendChild(kyukeiParameter);
                 }
                 // 定時
                 XmlElement jikan = xmldoc.CreateElement("WorkingTime");
@@ -1817,10 +1817,10 @@ namespace getEvlog
                 maruMe.Attributes.Append(maruMeAttr);
 
                 // 境界時間
-                XmlElement kyakaiTime = xmldoc.CreateElement("BorderTime");
-                XmlAttribute kyakaiTimeAttr = xmldoc.CreateAttribute("hour");
-                kyakaiTimeAttr.Value = kyokaijikan.ToString();
-                kyakaiTime.Attributes.Append(kyakaiTimeAttr);
+                XmlElement kyokaiTime = xmldoc.CreateElement("BorderTime");
+                XmlAttribute kyokaiTimeAttr = xmldoc.CreateAttribute("hour");
+                kyokaiTimeAttr.Value = kyokaijikan.ToString();
+                kyokaiTime.Attributes.Append(kyokaiTimeAttr);
 
                 // 開始日
                 XmlElement kaisibiTime = xmldoc.CreateElement("StartDate");
@@ -1932,11 +1932,11 @@ namespace getEvlog
                     LicenseInfo.Attributes.Append(LicenseInfoAttr2);
                 }
 
-                xmlnode.AppendChild(kyuke);
+                xmlnode.AppendChild(kyukei);
                 xmlnode.AppendChild(jikan);
                 xmlnode.AppendChild(fType);
                 xmlnode.AppendChild(maruMe);
-                xmlnode.AppendChild(kyakaiTime);
+                xmlnode.AppendChild(kyokaiTime);
                 xmlnode.AppendChild(kaisibiTime);
                 xmlnode.AppendChild(excel);
                 xmlnode.AppendChild(csv);
@@ -2414,7 +2414,7 @@ namespace getEvlog
         private void backgroundWorker1_DoWork(object sender, DoWorkEventArgs e)
         {
             // e.Argumentには、非同期メソッドに渡される引数
-            int num = 0;
+            int evReadCount = 0;
             int kinmuCount = 0;
             string line;
             string wday = null;
@@ -2424,7 +2424,7 @@ namespace getEvlog
 
             try
             {
-                EventLogReader obj;
+                EventLogReader reader;
                 if (rmt.computerName != null)
                 {
                     try
@@ -2438,7 +2438,7 @@ namespace getEvlog
                             i++;
                         }
 
-                        obj = new EventLogReader(new EventLogQuery(eventSection, PathType.LogName, getQuery())
+                        reader = new EventLogReader(new EventLogQuery(eventSection, PathType.LogName, getQuery())
                         {
                             Session = new EventLogSession(
                                 rmt.computerName,
@@ -2466,18 +2466,18 @@ namespace getEvlog
                 }
                 else
                 {
-                    obj = new EventLogReader(new EventLogQuery(eventSection, PathType.LogName, getQuery()));
+                    reader = new EventLogReader(new EventLogQuery(eventSection, PathType.LogName, getQuery()));
                 }
 
-                EventRecord record = obj.ReadEvent();
+                EventRecord record = reader.ReadEvent();
                 if (record != null)
                 {
-                    for (; record != null; record = obj.ReadEvent())
+                    for (; record != null; record = reader.ReadEvent())
                     {
-                        evRead[num].dt = record.TimeCreated.Value;
-                        evRead[num].id = record.Id;
-                        num++;
-                        if (num >= maxArr)
+                        evRead[evReadCount].dt = record.TimeCreated.Value;
+                        evRead[evReadCount].id = record.Id;
+                        evReadCount++;
+                        if (evReadCount >= maxArr)
                         {
                             break;
                         }
@@ -2491,14 +2491,14 @@ namespace getEvlog
                     }
                 }
 
-                if (num == 0)
+                if (evReadCount == 0)
                 {
                     MessageBox.Show("該当するシステムのイベントログが見つかりませんでした。", Application.ProductName, MessageBoxButtons.OK);
                     return;
                 }
 
                 // 時系列で並び替え
-                Array.Resize<evLogStruct>(ref evRead, num);
+                Array.Resize<evLogStruct>(ref evRead, evReadCount);
 
                 // 時系列で早い順に並び替える（降順は (x,y) => y.dt.(秒数).CompareTo(x.dt.(秒数))でできる）
                 Array.Sort(evRead, (x, y) => (int)((x.dt - y.dt).TotalSeconds));
@@ -2507,7 +2507,7 @@ namespace getEvlog
                 culture.DateTimeFormat.Calendar = new GregorianCalendar();
 
                 int tmpKyokaijikan = kyokaijikan;
-                for (int i = 0; i < num; i++)
+                for (int i = 0; i < evReadCount; i++)
                 {
                     if (evRead[i].dt.Year > 1900)
                     {
@@ -2646,9 +2646,9 @@ namespace getEvlog
 
                                 if (xnodeDay.Attributes["start"] == null && kinmu[j].syukkin != null)
                                 {
-                                    XmlAttribute uketsuke = xmldoc.CreateAttribute("start");
-                                    uketsuke.Value = kinmu[j].syukkin;
-                                    xnodeDay.Attributes.Append(uketsuke);
+                                    XmlAttribute syukkin = xmldoc.CreateAttribute("start");
+                                    syukkin.Value = kinmu[j].syukkin;
+                                    xnodeDay.Attributes.Append(syukkin);
                                 }
                                 if (xnodeDay.Attributes["end"] == null && kinmu[j].taikin != null)
                                 {
@@ -2855,7 +2855,7 @@ namespace getEvlog
             }
             else
             {
-                bool senbaiFlg = false;
+                bool foundYearFlg = false;
                 for (int i = 0; i < yearNodeList.Count; i++)
                 {
                     yearNode = yearNodeList[i];
@@ -2865,33 +2865,33 @@ namespace getEvlog
                         {
                             if (yearNode.Attributes[j].Value.Equals(dataGridYYYYMMDD[y].Year.ToString()))
                             {
-                                XmlNode parantNode = yearNode.ParentNode;
-                                if (parantNode.Attributes.Count == 0)
+                                XmlNode parentNode = yearNode.ParentNode;
+                                if (parentNode.Attributes.Count == 0)
                                 {
                                     if (computer == localComputer)
                                     {
-                                        senbaiFlg = true;
+                                        foundYearFlg = true;
                                         break;
                                     }
                                 }
 
-                                for (int k = 0; k < parantNode.Attributes.Count; k++)
+                                for (int k = 0; k < parentNode.Attributes.Count; k++)
                                 {
-                                    if (parantNode.Attributes[k].Name == "computer" && parantNode.Attributes[k].Value == computer)
+                                    if (parentNode.Attributes[k].Name == "computer" && parentNode.Attributes[k].Value == computer)
                                     {
-                                        senbaiFlg = true;
+                                        foundYearFlg = true;
                                     }
                                 }
                                 break;
                             }
                         }
                     }
-                    if (senbaiFlg)
+                    if (foundYearFlg)
                     {
                         break;
                     }
                 }
-                if (!senbaiFlg)
+                if (!foundYearFlg)
                 {
                     yearNode = xmldoc.CreateElement("Year");
                     XmlAttribute xmlYear = xmldoc.CreateAttribute("value");
@@ -2951,9 +2951,9 @@ namespace getEvlog
 
                 case 3:
                     // 出勤
-                    XmlAttribute uketsuke = xmldoc.CreateAttribute("start");
-                    uketsuke.Value = dataGridView1[x, y].Value.ToString();
-                    dayNode.Attributes.Append(uketsuke);
+                    XmlAttribute syukkin = xmldoc.CreateAttribute("start");
+                    syukkin.Value = dataGridView1[x, y].Value.ToString();
+                    dayNode.Attributes.Append(syukkin);
                     break;
 
                 case 4:
@@ -3201,12 +3201,12 @@ namespace getEvlog
 
             if (backgroundWorker1.IsBusy)
             {
-                string xx = rmt.computerName;
-                if (xx == null)
+                string computerName = rmt.computerName;
+                if (computerName == null)
                 {
-                    xx = localComputer;
+                    computerName = localComputer;
                 }
-                toolStripComboBoxComputer.Text = xx;
+                toolStripComboBoxComputer.Text = computerName;
                 return;
             }
 
@@ -3326,7 +3326,7 @@ namespace getEvlog
             {
                 this.Cursor = Cursors.WaitCursor;
 
-                string xx = frm.comboBoxComputer.Text.ToUpper().Trim();
+                string computerName = frm.comboBoxComputer.Text.ToUpper().Trim();
 
                 rmt.computerName = frm.comboBoxComputer.Text.ToUpper().Trim();
                 string str = frm.textBoxUsername.Text;
@@ -3344,7 +3344,7 @@ namespace getEvlog
                 rmt.password = frm.textBoxPassword.Text;
                 rmt.isSave = frm.checkBoxSave.Checked;
 
-                toolStripComboBoxComputer.Text = xx;
+                toolStripComboBoxComputer.Text = computerName;
                 changeEventLog(toolStripComboBoxComputer.Text);
 
                 this.Cursor = Cursors.Default;
