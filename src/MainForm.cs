@@ -266,7 +266,7 @@ namespace getEvlog
             }
             catch (Exception loaderr)
             {
-                MessageBox.Show("フォーム読み込み処理で失敗しました。\n\n" + loaderr.Message.ToString() + "\n" + loaderr.StackTrace,
+                MessageBox.Show("フォーム読み込み処理で失敗しました。\n\n" + loaderr.Message + "\n" + loaderr.StackTrace,
                      ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
 
@@ -396,7 +396,7 @@ namespace getEvlog
                         else
                         {
                             // ファイル名取得
-                            string prmFileName = Environment.GetCommandLineArgs()[1].ToString();
+                            string prmFileName = Environment.GetCommandLineArgs()[1];
                             if (System.IO.Directory.Exists(System.IO.Path.GetDirectoryName(prmFileName)) == false)
                             {
                                 // ディレクトリが不正な場合は
@@ -476,7 +476,7 @@ namespace getEvlog
                     }
                     catch (Exception exp)
                     {
-                        MessageBox.Show(ProductName + "の処理に失敗しました。\n\n" + exp.Message.ToString() + "\n" + exp.StackTrace,
+                        MessageBox.Show(ProductName + "の処理に失敗しました。\n\n" + exp.Message + "\n" + exp.StackTrace,
                                         ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     }
                     Environment.Exit(0);
@@ -526,7 +526,7 @@ namespace getEvlog
             }
 
             // クリップ内のデータで文字列のみ可
-            string editStr = (string)Clipboard.GetText();
+            string editStr = Clipboard.GetText();
             if (string.IsNullOrEmpty(editStr))
             {
                 return;
@@ -1405,7 +1405,7 @@ namespace getEvlog
                         string strJitudo;
                         if (dataGridView1[5, i].Style.ForeColor != Color.Red)
                         {
-                            strJitudo = getJitsudoTime(strS.ToString(), strE.ToString());
+                            strJitudo = getJitsudoTime(strS, strE);
                         }
                         else
                         {
@@ -1591,7 +1591,7 @@ namespace getEvlog
                 ret = endTimeHH - startTimeHH;
             }
 
-            int kyokaiTime = Convert.ToInt32(kyokaijikan) * 60;
+            int kyokaiTime = kyokaijikan * 60;
 
             // 境界時間を超えたら
             if (startTimeHH < kyokaiTime)
@@ -2392,7 +2392,7 @@ namespace getEvlog
                 query += "<Select Path=\"System\">*[System[(";
                 for (int i = 0; i < eventId.Length; i++)
                 {
-                    query += "EventID = " + eventId[i].ToString();
+                    query += "EventID = " + eventId[i];
                     if (i < eventId.Length - 1)
                     {
                         query += " or ";
@@ -2685,8 +2685,7 @@ namespace getEvlog
                     debugLog.WriteLine("--- イベントログ時間,ID ---");
                     foreach (evLogStruct log in evRead)
                     {
-                        evLogStruct l = log;
-                        debugLog.WriteLine(l.dt.ToString() + " ," + l.id.ToString());
+                        debugLog.WriteLine(log.dt.ToString() + " ," + log.id.ToString());
                     }
                     debugLog.WriteLine("--- 勤務時間 ---");
                     for (int i = 0; i < kinmuCount; i++)
@@ -2698,7 +2697,7 @@ namespace getEvlog
             }
             catch (Exception ex)
             {
-                MessageBox.Show("イベントログ読み込みに失敗しました。\n\n" + ex.Message.ToString() + "\n" + ex.StackTrace,
+                MessageBox.Show("イベントログ読み込みに失敗しました。\n\n" + ex.Message + "\n" + ex.StackTrace,
                                 Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
@@ -3078,7 +3077,7 @@ namespace getEvlog
             if (dataGridView1.SelectedCells.Count <= 0)
             {
                 mm月dd日の編集データをクリアDToolStripMenuItem.Text =
-                                                        string.Format("編集データをクリア(&D)");
+                                                        "編集データをクリア(&D)";
                 contextMenuStrip1.Enabled = false;
             }
             else
@@ -3517,7 +3516,6 @@ namespace getEvlog
         // セル範囲選択変更
         private void dataGridView1_SelectionChanged(object sender, EventArgs e)
         {
-            int jikan;
             int tmpjikan = 0;
             bool flg = true;
             toolStripStatusLabelSelectTime.Text = "";
@@ -3569,9 +3567,7 @@ namespace getEvlog
                     return;
                 }
 
-                jikan = tmpjikan;
-                string ff = (jikan < 0 ? "-" : "") + (Math.Abs(jikan) / 60).ToString("0") + ":" + (Math.Abs(jikan) % 60).ToString("00");
-                toolStripStatusLabelSelectTime.Text = ff;
+                toolStripStatusLabelSelectTime.Text = (tmpjikan < 0 ? "-" : "") + (Math.Abs(tmpjikan) / 60).ToString("0") + ":" + (Math.Abs(tmpjikan) % 60).ToString("00");
             }
             else
             {

@@ -29,7 +29,7 @@ namespace getEvlog
             {
                 // The mutex name is the product name, so every copy of the app shares one mutex;
                 // bDoubleflag is true only in the copy that created it and therefore owns it.
-                System.Threading.Mutex cMutex = new System.Threading.Mutex(true,                                          Application.ProductName,out bDoubleflag);
+                System.Threading.Mutex cMutex = new System.Threading.Mutex(true, Application.ProductName, out bDoubleflag);
                 if (bDoubleflag)
                 {
                     Application.EnableVisualStyles();
@@ -49,7 +49,7 @@ namespace getEvlog
             {
                 MessageBox.Show("アプリケーション内の処理でエラーが発生しました。\n" +
                     "アプリケーションを終了します。\n\n" +
-                    e.Message.ToString(), Application.ProductName,
+                    e.Message, Application.ProductName,
                     MessageBoxButtons.OK, MessageBoxIcon.Exclamation,
                     MessageBoxDefaultButton.Button1);
                 // Reached after the error message is shown.
