@@ -3585,7 +3585,7 @@ namespace getEvlog
             string fileName = sfd.FileName;
 
             string dekita = null;
-            bool fw = false;
+            bool endYearFlg = false;
 
             // 保存フォルダが無ければ保存処理をしない。
             string folder = Path.GetDirectoryName(fileName);
@@ -3836,9 +3836,9 @@ namespace getEvlog
                             DataRow dataRow = dataSet1.Tables["勤務時間"].Rows[i - 1];
                             if (dataRow["日"].ToString().Substring(3,2) == "01")
                             {
-                                fw = true;
+                                endYearFlg = true;
                             }
-                            if (fw)
+                            if (endYearFlg)
                             {
                                 dekita += yearE.ToString("0000/") + dataRow["日"]?.ToString() + ",";
                             }
@@ -3869,9 +3869,9 @@ namespace getEvlog
                             {
                                 if (dataRow["日"].ToString().Substring(3, 2) == "01")
                                 {
-                                    fw = true;
+                                    endYearFlg = true;
                                 }
-                                if (fw)
+                                if (endYearFlg)
                                 {
                                     dekita += yearE.ToString("0000/") + dataRow["日"]?.ToString() + ",";
                                 }
@@ -3959,9 +3959,9 @@ namespace getEvlog
                     {
                         if (list[i].InnerText.Substring(3, 2) == "01")
                         {
-                            fw = true;
+                            endYearFlg = true;
                         }
-                        if (fw)
+                        if (endYearFlg)
                         {
                             list[i].InnerText = yearE.ToString("0000/") + list[i].InnerText;
                         }
