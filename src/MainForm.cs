@@ -2472,7 +2472,7 @@ namespace getEvlog
                 EventRecord record = reader.ReadEvent();
                 if (record != null)
                 {
-                    for (; record != null; record = reader.ReadEvent())
+                    do
                     {
                         evRead[evReadCount].dt = record.TimeCreated.Value;
                         evRead[evReadCount].id = record.Id;
@@ -2488,7 +2488,7 @@ namespace getEvlog
                             backgroundWorker1StopFlg = true;
                             return;
                         }
-                    }
+                    } while ((record = reader.ReadEvent()) != null);
                 }
 
                 if (evReadCount == 0)
